@@ -20,6 +20,15 @@ namespace BelbeLor
         public Camera Camera { get; set; }
         public void SetModelOpacity(double vOpacity) 
         {
+            foreach (Element3D vChild in groupModel1.Children)
+            {
+                if (vChild is MeshGeometryModel3D vModel && vModel.Material is PhongMaterial vMaterial)
+                {
+                    vMaterial.DiffuseColor = new SharpDX.Color4(vMaterial.DiffuseColor.ToVector3(), (float)vOpacity);
+                    // Transparent models are drawn after the opaque ones.
+                    vModel.IsTransparent = vOpacity < 1;
+                }
+            }
         }
 
         public uc3DImport()
