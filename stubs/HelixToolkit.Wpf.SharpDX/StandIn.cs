@@ -105,11 +105,11 @@ namespace HelixToolkit.Wpf.SharpDX
             if (vBytes.Length >= 84 && vBytes.Length == 84 + 50L * BitConverter.ToUInt32(vBytes, 80))
             {
                 // Each triangle: a normal, three vertices, 2 attribute bytes.
-                for (int i = 84; i < vBytes.Length; i += 50)
+                for (int vTriangle = 84; vTriangle < vBytes.Length; vTriangle += 50)
                 {
-                    for (int j = i + 12; j < i + 48; j += 12)
+                    for (int vCorner = vTriangle + 12; vCorner < vTriangle + 48; vCorner += 12)
                     {
-                        vGeometry.Positions.Add(new Vector3(BitConverter.ToSingle(vBytes, j), BitConverter.ToSingle(vBytes, j + 4), BitConverter.ToSingle(vBytes, j + 8)));
+                        vGeometry.Positions.Add(new Vector3(BitConverter.ToSingle(vBytes, vCorner), BitConverter.ToSingle(vBytes, vCorner + 4), BitConverter.ToSingle(vBytes, vCorner + 8)));
                     }
                 }
             }
@@ -120,12 +120,12 @@ namespace HelixToolkit.Wpf.SharpDX
                 {
                     throw new InvalidDataException(vPath + " is not an STL file.");
                 }
-                Func<int, float> vNumber = j => float.Parse(vWords[j], CultureInfo.InvariantCulture);
-                for (int i = 0; i + 3 < vWords.Length; i++)
+                Func<int, float> vNumber = vIndex => float.Parse(vWords[vIndex], CultureInfo.InvariantCulture);
+                for (int vIndex = 0; vIndex + 3 < vWords.Length; vIndex++)
                 {
-                    if (vWords[i] == "vertex")
+                    if (vWords[vIndex] == "vertex")
                     {
-                        vGeometry.Positions.Add(new Vector3(vNumber(i + 1), vNumber(i + 2), vNumber(i + 3)));
+                        vGeometry.Positions.Add(new Vector3(vNumber(vIndex + 1), vNumber(vIndex + 2), vNumber(vIndex + 3)));
                     }
                 }
             }
