@@ -63,7 +63,7 @@ namespace BelbeLor
 
             try
             {
-                foreach (HelixToolkit.Wpf.SharpDX.Element3D vModel in RALMEDEX3DHelperLib.Helper3DDX.GroupModelFromFileDX(v3DFile))
+                foreach (Element3D vModel in RALMEDEX3DHelperLib.Helper3DDX.GroupModelFromFileDX(v3DFile))
                 {
                     groupModel1.Children.Add(vModel);
                 }
